@@ -1,0 +1,47 @@
+using HSUCF.WPF.Core;
+using System.Runtime.CompilerServices;
+
+namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
+{
+    /// <summary>
+    /// Paging state of a query: where to resume and how many records in total.
+    /// </summary>
+    public class Total_Info : ObservableObject
+    {
+        private long queryPosition;
+        private int summCount;
+
+        /// <summary>
+        /// A long, so a position marker above int.MaxValue still fits.
+        /// </summary>
+        public long QueryPosition
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.queryPosition;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // No PropertyChanged is raised here, so a bound view keeps the value it read at
+                // bind time.
+                this.queryPosition = value;
+            }
+        }
+
+        public int SummCount
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.summCount;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.summCount = value;
+            }
+        }
+    }
+}
