@@ -14,6 +14,7 @@ using OBLELIN.SysCodeInfoQuery.Sdk.Model;
 using OBLELIN.SysCodeInfoQuery.Sdk.Request;
 using OBLELIN.SysCodeInfoQuery.Sdk.Response;
 using HSUF.TCP.Core.Business.Model;
+using Total_Info = OBLELIN.SysCodeInfoQuery.Sdk.Model.Total_Info;
 
 namespace OBLELIN.OptCodeInfoQuery.ViewModels
 {

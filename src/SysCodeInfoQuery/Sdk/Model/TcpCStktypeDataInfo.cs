@@ -1,7 +1,6 @@
 #region using
 
 using HSUF.TCP.Core.Business.Model;
-using OBLELIN.Domain.Response;
 
 #endregion
 

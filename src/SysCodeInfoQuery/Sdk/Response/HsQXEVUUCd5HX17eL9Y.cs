@@ -107,10 +107,9 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Response
                 // after the unmanaged block is freed below.
                 OptUnderlycodeData optData = (OptUnderlycodeData)Marshal.PtrToStructure(allocPtr, typeof(OptUnderlycodeData));
                 list.Add(optData);
-                // Pointer arithmetic goes through ToInt32, so it relies on the unmanaged block's
-                // address fitting in 32 bits; the original pointer is kept in currentAllocPtr
-                // because allocPtr is moved on each pass.
-                allocPtr = new IntPtr(allocPtr.ToInt32() + Marshal.SizeOf(typeof(OptUnderlycodeData)));
+                // The original pointer is kept in currentAllocPtr because allocPtr is moved on each
+                // pass.
+                allocPtr = new IntPtr(allocPtr.ToInt64() + Marshal.SizeOf(typeof(OptUnderlycodeData)));
             }
             // Freed with the start address, not the advanced one; if PtrToStructure throws inside
             // the loop this line is not reached.
@@ -202,7 +201,7 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Response
             {
                 OptcodeData optData = (OptcodeData)Marshal.PtrToStructure(allocPtr, typeof(OptcodeData));
                 list.Add(optData);
-                allocPtr = new IntPtr(allocPtr.ToInt32() + Marshal.SizeOf(typeof(OptcodeData)));
+                allocPtr = new IntPtr(allocPtr.ToInt64() + Marshal.SizeOf(typeof(OptcodeData)));
             }
             Marshal.FreeHGlobal(currentAllocPtr);
             return list;
@@ -296,7 +295,7 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Response
             {
                 TotalCountData optData = (TotalCountData)Marshal.PtrToStructure(allocPtr, typeof(TotalCountData));
                 list.Add(optData);
-                allocPtr = new IntPtr(allocPtr.ToInt32() + Marshal.SizeOf(typeof(TotalCountData)));
+                allocPtr = new IntPtr(allocPtr.ToInt64() + Marshal.SizeOf(typeof(TotalCountData)));
             }
             Marshal.FreeHGlobal(currentAllocPtr);
             return list;
@@ -390,7 +389,7 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Response
             {
                 CStktypeData optData = (CStktypeData)Marshal.PtrToStructure(allocPtr, typeof(CStktypeData));
                 list.Add(optData);
-                allocPtr = new IntPtr(allocPtr.ToInt32() + Marshal.SizeOf(typeof(CStktypeData)));
+                allocPtr = new IntPtr(allocPtr.ToInt64() + Marshal.SizeOf(typeof(CStktypeData)));
             }
             Marshal.FreeHGlobal(currentAllocPtr);
             return list;
@@ -475,7 +474,7 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Response
             {
                 COfcodeData optData = (COfcodeData)Marshal.PtrToStructure(allocPtr, typeof(COfcodeData));
                 list.Add(optData);
-                allocPtr = new IntPtr(allocPtr.ToInt32() + Marshal.SizeOf(typeof(COfcodeData)));
+                allocPtr = new IntPtr(allocPtr.ToInt64() + Marshal.SizeOf(typeof(COfcodeData)));
             }
             Marshal.FreeHGlobal(currentAllocPtr);
             return list;
@@ -560,7 +559,7 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Response
             {
                 CAfofcodeData optData = (CAfofcodeData)Marshal.PtrToStructure(allocPtr, typeof(CAfofcodeData));
                 list.Add(optData);
-                allocPtr = new IntPtr(allocPtr.ToInt32() + Marshal.SizeOf(typeof(CAfofcodeData)));
+                allocPtr = new IntPtr(allocPtr.ToInt64() + Marshal.SizeOf(typeof(CAfofcodeData)));
             }
             Marshal.FreeHGlobal(currentAllocPtr);
             return list;
