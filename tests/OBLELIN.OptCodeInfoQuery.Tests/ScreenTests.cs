@@ -1,0 +1,104 @@
+using System.Linq;
+using OBLELIN.OptCodeInfoQuery.ViewModels;
+using Xunit;
+
+namespace OBLELIN.OptCodeInfoQuery.Tests
+{
+    /// <summary>
+    /// 期权合约界面：上海 60 个合约、深圳 3 个合约
+    /// </summary>
+    public class ContractScreenTests
+    {
+        private readonly OptcodeInfoVM _screen = new OptcodeInfoVM();
+
+        public ContractScreenTests()
+        {
+            TestBackEnd.EnsureScreenServer();
+            _screen.PluginLoadedCommand.Execute(null);
+        }
+
+        [Fact]
+        public void LoadShowsTheFirstPageOfShanghai()
+        {
+            Assert.Equal(60, _screen.TotalEntrustCount);
+            Assert.Equal(50, _screen.F27102_InfoShow.Count);
+            Assert.Equal("10000001", _screen.F27102_InfoShow[0].OptionCodeStr);
+            Assert.Equal("期权10000001", _screen.F27102_InfoShow[0].OptionName);
+            Assert.All(_screen.F27102_InfoShow, o => Assert.Equal("1", o.ExchangeType));
+            Assert.Equal("1", _screen.SelectTree.Value);
+        }
+
+        [Fact]
+        public void SelectingShenzhenShowsItsContracts()
+        {
+            _screen.ItemSelectedCommand.Execute(_screen.TreeDataOFCode[0].Children.Single(o => o.Name == "深圳"));
+
+            Assert.Equal(3, _screen.TotalEntrustCount);
+            Assert.Equal(new[] { "90000001", "90000002", "90000003" }, _screen.F27102_InfoShow.Select(o => o.OptionCodeStr));
+        }
+
+        [Fact]
+        public void SearchShowsOnlyMatchingCodes()
+        {
+            _screen.SearchKey = "1000005";
+            _screen.SearchButtonClick.Execute(null);
+
+            Assert.Equal(new[] { "10000050", "10000051", "10000052", "10000053", "10000054", "10000055", "10000056", "10000057", "10000058", "10000059" },
+                _screen.F27102_InfoShow.Select(o => o.OptionCodeStr));
+            Assert.Equal(10, _screen.TotalEntrustCount);
+        }
+
+        [Fact]
+        public void SecondPageShowsTheRest()
+        {
+            _screen.CurrIndex = 2;
+            _screen.PageIndexChangeCommand.Execute(null);
+
+            Assert.Equal(Enumerable.Range(51, 10).Select(i => "100000" + i), _screen.F27102_InfoShow.Select(o => o.OptionCodeStr));
+        }
+    }
+
+    /// <summary>
+    /// 标的代码界面：恰好 50 个标的，上海、深圳交替
+    /// </summary>
+    public class UnderlyingScreenTests
+    {
+        private readonly OptUnderlyCodeInfoVM _screen = new OptUnderlyCodeInfoVM();
+
+        public UnderlyingScreenTests()
+        {
+            TestBackEnd.EnsureScreenServer();
+            _screen.PluginLoadedCommand.Execute(null);
+        }
+
+        [Fact]
+        public void LoadShowsTheTotalAndEveryExchange()
+        {
+            Assert.Equal(50, _screen.TotalCount);
+            Assert.Equal(Enumerable.Range(1, 50).Select(i => "6000" + i.ToString("00")), _screen.F27118_InfoShow.Select(o => o.StockCode));
+            Assert.Equal(new[] { "1", "2" }, _screen.F27118_InfoShow.Select(o => o.ExchangeType).Distinct().OrderBy(o => o));
+        }
+
+        [Fact]
+        public void SearchShowsOnlyMatchingCodes()
+        {
+            _screen.SearchKey = "60004";
+            _screen.SearchButtonClick.Execute(null);
+
+            Assert.Equal(Enumerable.Range(40, 10).Select(i => "6000" + i), _screen.F27118_InfoShow.Select(o => o.StockCode));
+            Assert.Equal(50, _screen.F27118_InfoAll.Count);
+        }
+
+        [Fact]
+        public void PageIndexReadsFromThatPagesPosition()
+        {
+            _screen.CurrIndex = 2;
+            _screen.PageIndexChangeCommand.Execute(null);
+            Assert.Empty(_screen.F27118_InfoShow);
+
+            _screen.CurrIndex = 1;
+            _screen.PageIndexChangeCommand.Execute(null);
+            Assert.Equal(50, _screen.F27118_InfoShow.Count);
+        }
+    }
+}
