@@ -90,6 +90,17 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
         }
 
         [Fact]
+        public void MoreAfterASearchShowsTheFullLastPageAgain()
+        {
+            _screen.SearchKey = "60004";
+            _screen.SearchButtonClick.Execute(null);
+            _screen.MoreCommand.Execute(null);
+
+            Assert.Equal("", _screen.SearchKey);
+            Assert.Equal(50, _screen.F27118_InfoShow.Count);
+        }
+
+        [Fact]
         public void PageIndexReadsFromThatPagesPosition()
         {
             _screen.CurrIndex = 2;

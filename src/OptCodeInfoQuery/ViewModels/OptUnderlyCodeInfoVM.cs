@@ -62,8 +62,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
 
         private ushort ReqCount;
         /// <summary>
-        /// Compared against ReqCount in MoreCommandAction; it is never assigned here, so it stays
-        /// 0.
+        /// Row count of the last loaded page, compared against ReqCount in MoreCommandAction.
         /// </summary>
         private ushort word_num_tmp;
         /// <summary>
@@ -359,6 +358,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
                     // the displayed list until a search replaces F27118_InfoShow with its own
                     // collection.
                     F27118_InfoShow = F27118_InfoAll;
+                    word_num_tmp = F27118_Response.ResponseCount;
                 }
                 else
                 {

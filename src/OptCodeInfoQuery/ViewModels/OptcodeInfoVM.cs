@@ -517,9 +517,26 @@ return temF27102List;
 }
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void DeleteAction() {
-// Only an explicit No cancels. Any other result continues and reloads the whole screen through
+// Only an explicit No cancels. Any other result deletes the selected contract (27119 with
+// ActionIn 2; without a selected row nothing is sent) and reloads the whole screen through
 // PluginLoadedAction, which resets the core choice to the primary.
 if (HsMessageBox.Show("是否删除当前记录？", "删除", MessageBoxButton.YesNo) == MessageBoxResult.No) return;
+if (F27102_SelectedItem != null) {
+try {
+_Context.CmdManger.ModCodeInfoCommand.ExecuteSync(new F27119_Request {
+header = new TcpMsgHeader { uFuncNo = 27119u, uMsgType = 2, uToken = TcpToken.Head.uToken },
+ExchangeType = F27102_SelectedItem.ExchangeType, OptionCodeStr = F27102_SelectedItem.OptionCodeStr, ActionIn = 2 }, o => {
+if (o.Result.IsError) {
+UcfContext.LogError(o.Result.ErrorMessage + Environment.NewLine + o.Result.ErrorMessage + Environment.NewLine);
+HsMessageBox.Show(CurrentWindow, "删除期权代码失败，请查看日志！" + o.Result.ErrorMessage);
+}
+});
+}
+catch (Exception e) {
+UcfContext.LogError(e.Message + Environment.NewLine + e.StackTrace + Environment.NewLine);
+HsMessageBox.Show(CurrentWindow, "删除期权代码失败，请查看记录的错误日志排查问题！" + e.Message);
+}
+}
 PluginLoadedAction();
 }
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
