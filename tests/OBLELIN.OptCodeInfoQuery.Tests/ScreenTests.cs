@@ -113,3 +113,55 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
         }
     }
 }
+
+namespace OBLELIN.OptCodeInfoQuery.Tests
+{
+    /// <summary>
+    /// 期权合约对话框：无界面时 LoadedCommand 所做的选择与锁定
+    /// </summary>
+    public class ContractDialogTests
+    {
+        private readonly OptcodeDetailVM _dialog = new OptcodeDetailVM();
+
+        public ContractDialogTests()
+        {
+            TestBackEnd.EnsureScreenServer();
+        }
+
+        [Fact]
+        public void EditingSelectsTheContractsEntriesAndLocksIt()
+        {
+            var screen = new OptcodeInfoVM();
+            screen.PluginLoadedCommand.Execute(null);
+            screen.ItemSelectedCommand.Execute(screen.TreeDataOFCode[0].Children.Single(o => o.Name == "深圳"));
+            _dialog.ViewParam = screen.F27102_InfoShow[0];
+            _dialog.LoadedCommand.Execute(null);
+
+            Assert.Equal("深圳", _dialog.ExchangeType.Name);
+            Assert.Equal("认购", _dialog.OptionType.Name);
+            Assert.Equal("人民币", _dialog.MoneyType.Name);
+            Assert.Equal("正常", _dialog.OptcodeStatus.Name);
+            Assert.Equal("限制开仓", _dialog.OptOpenStatus.Name);
+            Assert.Equal("无限制", _dialog.CombLimitFlag.Name);
+            Assert.Equal("限制平仓", _dialog.CloseFlag.Name);
+            Assert.Equal("ETF期权", _dialog.StockType.Name);
+            Assert.Equal("90000001", _dialog.Selecteditem.OptionCodeStr);
+            Assert.NotSame(screen.F27102_InfoShow[0], _dialog.Selecteditem);
+            Assert.True(_dialog.IsReadOnly);
+            Assert.Equal(3, _dialog.ActionIn);
+        }
+
+        [Fact]
+        public void AddingSelectsEachListsFirstEntry()
+        {
+            _dialog.LoadedCommand.Execute(null);
+
+            Assert.Equal(new[] { "上海", "深圳" }, _dialog.ExchangeTypeList.Select(o => o.Name));
+            Assert.Same(_dialog.ExchangeTypeList[0], _dialog.ExchangeType);
+            Assert.Same(_dialog.OptionModeList[0], _dialog.OptionMode);
+            Assert.Same(_dialog.StockTypeList[0], _dialog.StockType);
+            Assert.False(_dialog.IsReadOnly);
+            Assert.Equal(1, _dialog.ActionIn);
+        }
+    }
+}

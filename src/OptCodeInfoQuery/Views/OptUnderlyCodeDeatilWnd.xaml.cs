@@ -13,6 +13,7 @@ namespace OBLELIN.OptCodeInfoQuery.Views
         {
             InitializeComponent();
             SetUfcViewModel<OptUnderlyCodeDeatilVM>();
+            Loaded += (sender, e) => ((OptUnderlyCodeDeatilVM)DataContext).LoadedCommand.Execute(null);
         }
     }
 }

@@ -11,6 +11,14 @@ namespace OBLELIN.OptCodeInfoQuery.Views
             this.InitializeComponent();
             SetUfcViewModel<OptUnderlyCodeInfoVM>();
         }
+        void UfcPluginBase_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            ((OptUnderlyCodeInfoVM)this.DataContext).PluginLoadedCommand.Execute(null);
+        }
+        void Tree_SelectedItemChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<object> e)
+        {
+            ((OptUnderlyCodeInfoVM)this.DataContext).ItemSelectedCommand.Execute(e.NewValue);
+        }
         /// <summary>
         /// Fires for every scroll change in the grid, including extent changes caused by newly
         /// appended rows.

@@ -16,6 +16,7 @@ namespace OBLELIN.OptCodeInfoQuery.Views
         {
             InitializeComponent();
             SetUfcViewModel<OptcodeDetailVM>();
+            Loaded += (sender, e) => ((OptcodeDetailVM)DataContext).LoadedCommand.Execute(null);
         }
     }
 }

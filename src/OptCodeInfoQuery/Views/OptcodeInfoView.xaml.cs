@@ -10,10 +10,21 @@ namespace OBLELIN.OptCodeInfoQuery.Views
             this.InitializeComponent();
             SetUfcViewModel<OptcodeInfoVM>();
         }
+        void UfcPluginBase_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            ((OptcodeInfoVM)this.DataContext).PluginLoadedCommand.Execute(null);
+        }
+        void OfGuideTree_SelectedItemChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<object> e)
+        {
+            ((OptcodeInfoVM)this.DataContext).ItemSelectedCommand.Execute(e.NewValue);
+        }
         void DataGrid_ScrollChanged(object sender, System.Windows.Controls.ScrollChangedEventArgs e)
         {
-            // The result is discarded, so reaching the bottom here triggers no further loading.
-            IsReachedToBottom(e);
+            if (IsReachedToBottom(e))
+            {
+                ((OptcodeInfoVM)this.DataContext).MoreCommand.Execute(null);
+                e.Handled = true;
+            }
         }
         /// <summary>
         /// Mirrors the underlying-code view check: needs a nonzero offset plus an exact match of
