@@ -223,7 +223,7 @@ namespace CounterServer
             }, records);
         }
 
-        private static byte[] Reply(TcpMsgHeader header, BizRspHeader bizHeader, IEnumerable<object> records)
+        public static byte[] Reply(TcpMsgHeader header, BizRspHeader bizHeader, IEnumerable<object> records)
         {
             return Frame(header, 0, new[] { bizHeader }.Cast<object>().Concat(records).SelectMany(StructUtil.StructToBytes).ToArray());
         }
@@ -236,7 +236,7 @@ namespace CounterServer
         /// <summary>
         /// 应答报文：请求的消息头（改写长度与错误号）后跟正文
         /// </summary>
-        private static byte[] Frame(TcpMsgHeader header, int errorNo, byte[] body)
+        public static byte[] Frame(TcpMsgHeader header, int errorNo, byte[] body)
         {
             header.uErrorNo = errorNo;
             header.uMsgLen = StructUtil.EncryptionLength(header) + (uint)body.Length;

@@ -35,13 +35,6 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
             return new BizReqHeader { szPositionSequenceNumber = position, uRequestNumber = count };
         }
 
-        private T Run<TReq, T>(HSUF.TCP.Core.Working.ITcpWorkCommand<TReq, T> command, TReq request)
-        {
-            T result = default(T);
-            command.ExecuteSync(request, o => result = o.Result);
-            return result;
-        }
-
         private F27102_Response Contracts(long position, string code = null)
         {
             return Run(_commands.CodeInfoCommand, new F27102_Request { header = new TcpMsgHeader { uFuncNo = 27102 }, BizHeader = Biz(position), ExchangeType = "1", OptionCodeStr = code });

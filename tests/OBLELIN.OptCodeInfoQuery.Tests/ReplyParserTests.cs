@@ -17,16 +17,7 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
     {
         private static byte[] Reply(ushort count, long position, sbyte flags, params object[] records)
         {
-            var body = new[] { StructUtil.StructToBytes(new BizRspHeader { uResponseStructCount = count, szPositionSequenceNumber = position, uFlags = flags }) }
-                .Concat(records.Select(StructUtil.StructToBytes)).SelectMany(b => b).ToArray();
-            return Frame(0, body);
-        }
-
-        private static byte[] Frame(int errorNo, byte[] body)
-        {
-            var header = new TcpMsgHeader { uErrorNo = errorNo };
-            header.uMsgLen = StructUtil.EncryptionLength(header) + (uint)body.Length;
-            return StructUtil.StructToBytes(header).Concat(body).ToArray();
+            return CounterServer.CounterServer.Reply(new TcpMsgHeader(), new BizRspHeader { uResponseStructCount = count, szPositionSequenceNumber = position, uFlags = flags }, records);
         }
 
         [Fact]
@@ -80,7 +71,7 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
         public void ErrorReplySetsTheErrorAndLeavesTheListEmpty()
         {
             var response = new F27102_Response();
-            response.Parser(Frame(-61, Encoding.UTF8.GetBytes("期权代码不存在")));
+            response.Parser(CounterServer.CounterServer.Frame(new TcpMsgHeader(), -61, Encoding.UTF8.GetBytes("期权代码不存在")));
 
             Assert.True(response.IsError);
             Assert.Equal(-61, response.ErrorNo);

@@ -6,6 +6,7 @@ using HSUF.Framework;
 using HSUF.Framework.Models.LocalStorage;
 using HSUF.TCP.Core.Business.Model;
 using HSUF.TCP.Core.Sdk;
+using HSUF.TCP.Core.Working;
 using HSUF.Wpf.Core.Sdk;
 using OBLELIN.OptCodeInfoQuery.Sdk.Command;
 using OBLELIN.SysCodeInfoQuery.Sdk.Request;
@@ -54,10 +55,19 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
             return new TcpApiHandler(IPAddress.Loopback.ToString(), server.Port);
         }
 
+        /// <summary>
+        /// 同步执行命令，返回回调拿到的结果
+        /// </summary>
+        public static T Run<TReq, T>(ITcpWorkCommand<TReq, T> command, TReq request)
+        {
+            T result = default(T);
+            command.ExecuteSync(request, o => result = o.Result);
+            return result;
+        }
+
         public static F27119_Response AddContract(CommandManager commands, string exchangeType, string optionCode, int actionIn = 1, double exercisePrice = 2.5)
         {
-            F27119_Response response = null;
-            commands.ModCodeInfoCommand.ExecuteSync(new F27119_Request
+            return Run(commands.ModCodeInfoCommand, new F27119_Request
             {
                 header = new TcpMsgHeader { uFuncNo = 27119, uMsgType = 2 },
                 ExchangeType = exchangeType,
@@ -74,14 +84,12 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
                 ExercisePrice = exercisePrice,
                 AmountPerHand = 10000,
                 ActionIn = actionIn,
-            }, o => response = o.Result);
-            return response;
+            });
         }
 
         public static F27120_Response AddUnderlying(CommandManager commands, string exchangeType, string stockCode, int actionIn, double lastPrice = 2.7)
         {
-            F27120_Response response = null;
-            commands.ModUnderlyInfoCommand.ExecuteSync(new F27120_Request
+            return Run(commands.ModUnderlyInfoCommand, new F27120_Request
             {
                 header = new TcpMsgHeader { uFuncNo = 27120, uMsgType = 2 },
                 ExchangeType = exchangeType,
@@ -91,8 +99,7 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
                 LastPrice = lastPrice,
                 ParValue = 1,
                 ActionIn = actionIn,
-            }, o => response = o.Result);
-            return response;
+            });
         }
     }
 }
