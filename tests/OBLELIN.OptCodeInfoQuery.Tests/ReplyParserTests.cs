@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 using HSUF.TCP.Core.Business.Model;
 using HSUF.TCP.Core.Utility;
@@ -65,6 +66,21 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
             Assert.Equal(new[] { 10000, 100 }, response.InfoList.Select(o => o.AmountPerHand));
             Assert.Equal(4.1, response.InfoList[1].LastPrice);
             Assert.Equal(9, F27118_Response.RspPosStr);
+        }
+
+        [Fact]
+        public void StockTypeReplyReadsEachFlagAsOneByte()
+        {
+            // 记录中资金类型之后的可冻结代码、可交易、T+0卖出、资金资产标志各占一个字节
+            var reply = Reply(1, 0, 0, new CStktypeData { Data = new StktypeData { TypeName = "股票", MoneyType = '0' }, ExchangeType = "1" });
+            int flags = reply.Length - Marshal.SizeOf(typeof(CStktypeData)) + Marshal.OffsetOf(typeof(StktypeData), "MoneyType").ToInt32() + 1;
+            Encoding.ASCII.GetBytes("Y101").CopyTo(reply, flags);
+            var response = new F10005_Response();
+            response.Parser(reply);
+
+            var data = response.InfoList.Single().Data;
+            Assert.Equal(new[] { 'Y', '1', '0', '1' }, new[] { data.FrozenCode, data.Trustee, data.Overdraw, data.AssetFlag });
+            Assert.Equal("股票", data.TypeName);
         }
 
         [Fact]

@@ -51,7 +51,7 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
         /// <summary>
         ///     可冻结代码=' ','Y'
         /// </summary>
-        public int FrozenCode;
+        public Char FrozenCode;
 
         /// <summary>
         ///     可交易标志   表示此证券是业当前新证券默认的可做托管证券标志(IFatherStockType中)。是否可做托管仍需判断对应的主板类别、创新层类别和创业板类别的表cstktypes(TtFundcompany中)
