@@ -59,7 +59,7 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
     }
 
     /// <summary>
-    /// 标的代码界面：恰好 50 个标的，上海、深圳交替
+    /// 标的代码界面：上海 60 个标的、深圳 3 个标的
     /// </summary>
     public class UnderlyingScreenTests
     {
@@ -72,11 +72,23 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
         }
 
         [Fact]
-        public void LoadShowsTheTotalAndEveryExchange()
+        public void LoadShowsTheFirstPageOfShanghai()
         {
-            Assert.Equal(50, _screen.TotalCount);
+            Assert.Equal(60, _screen.TotalCount);
             Assert.Equal(Enumerable.Range(1, 50).Select(i => "6000" + i.ToString("00")), _screen.F27118_InfoShow.Select(o => o.StockCode));
-            Assert.Equal(new[] { "1", "2" }, _screen.F27118_InfoShow.Select(o => o.ExchangeType).Distinct().OrderBy(o => o));
+            Assert.All(_screen.F27118_InfoShow, o => Assert.Equal("1", o.ExchangeType));
+        }
+
+        [Fact]
+        public void SelectingShenzhenShowsAndSearchesItsCodes()
+        {
+            _screen.ItemSelectedCommand.Execute(_screen.TreeDataCode[0].Children.Single(o => o.Name == "深圳"));
+            Assert.Equal(3, _screen.TotalCount);
+            Assert.Equal(new[] { "159911", "159912", "159913" }, _screen.F27118_InfoShow.Select(o => o.StockCode));
+
+            _screen.SearchKey = "1";
+            _screen.SearchButtonClick.Execute(null);
+            Assert.Equal(new[] { "159911", "159912", "159913" }, _screen.F27118_InfoShow.Select(o => o.StockCode));
         }
 
         [Fact]
@@ -90,14 +102,15 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
         }
 
         [Fact]
-        public void MoreAfterASearchShowsTheFullLastPageAgain()
+        public void MoreAfterASearchShowsTheNextPage()
         {
             _screen.SearchKey = "60004";
             _screen.SearchButtonClick.Execute(null);
             _screen.MoreCommand.Execute(null);
 
             Assert.Equal("", _screen.SearchKey);
-            Assert.Equal(50, _screen.F27118_InfoShow.Count);
+            Assert.Equal(2, _screen.CurrIndex);
+            Assert.Equal(Enumerable.Range(51, 10).Select(i => "6000" + i), _screen.F27118_InfoShow.Select(o => o.StockCode));
         }
 
         [Fact]
@@ -105,7 +118,7 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
         {
             _screen.CurrIndex = 2;
             _screen.PageIndexChangeCommand.Execute(null);
-            Assert.Empty(_screen.F27118_InfoShow);
+            Assert.Equal(Enumerable.Range(51, 10).Select(i => "6000" + i), _screen.F27118_InfoShow.Select(o => o.StockCode));
 
             _screen.CurrIndex = 1;
             _screen.PageIndexChangeCommand.Execute(null);

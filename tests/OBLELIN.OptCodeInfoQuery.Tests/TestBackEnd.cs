@@ -28,10 +28,11 @@ namespace OBLELIN.OptCodeInfoQuery.Tests
             HsufContext.ApiHandler = new ApiHandler();
             HsufContext.TcpApiHandler = Client(server);
             HsufContext.UfcDic = new UfcDictionary(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SysDictionary.txt"));
-            // 上海 60 个合约、深圳 3 个合约、恰好 50 个标的
+            // 上海 60 个合约、深圳 3 个合约；上海 60 个标的、深圳 3 个标的
             foreach (var i in Enumerable.Range(1, 60)) AddContract(_Context.CmdManger, "1", "100000" + i.ToString("00"));
             foreach (var i in Enumerable.Range(1, 3)) AddContract(_Context.CmdManger, "2", "9000000" + i);
-            foreach (var i in Enumerable.Range(1, 50)) AddUnderlying(_Context.CmdManger, i % 2 == 0 ? "2" : "1", "6000" + i.ToString("00"), 1);
+            foreach (var i in Enumerable.Range(1, 60)) AddUnderlying(_Context.CmdManger, "1", "6000" + i.ToString("00"), 1);
+            foreach (var i in Enumerable.Range(1, 3)) AddUnderlying(_Context.CmdManger, "2", "15991" + i, 1);
             return server;
         });
 

@@ -267,7 +267,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
             {
                 header = header,
                 BizHeader = bizReqHeader,
-                ExchangeType = "!",
+                ExchangeType = Exch,
                 TotalAction = 1,
             }, wr =>
             {
@@ -333,7 +333,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
             {
                 header = header,
                 BizHeader = bizReqHeader,
-                ExchangeType = "!",
+                ExchangeType = Exch,
                 TotalAction = 0
             }, wr =>
             {
@@ -431,7 +431,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
                 header = header,
                 BizHeader = bizReqHeader,
                 StockCode = SearchKey,
-                ExchangeType = "!"
+                ExchangeType = Exch
             }, wr =>
             {
                 if (!wr.Result.IsError)
@@ -523,14 +523,15 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MoreCommandAction()
         {
-            // More is loaded only when the last count equals a full page or the response flag is
-            // -128; otherwise nothing happens.
+            // More loads the next page only when the last count equals a full page or the response
+            // flag is -128; otherwise nothing happens.
             if (word_num_tmp == ReqCount || F27118_Response.uFlags == -128)
             {
-                // Cleared so the reloaded page is not read as a search result.
+                // Cleared so the next page is not read as a search result.
                 SearchKey = "";
                 try
                 {
+                    CurrIndex++;
                     LoadUnderlyCodeInfo();
                 }
                 catch (Exception ex)
@@ -574,12 +575,12 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
             F27118_InfoAll.Clear();
             F27118_InfoShow.Clear();
             SearchKey = "";
-            // The tree value in c is not used; the exchange is set to "!", matching the exchange
-            // type every request sends.
-            Exch = "!";
+            // Every request sends Exch as the exchange type, so the total and the page positions
+            // are queried again for the selected exchange.
+            Exch = c.Value;
             try
             {
-                LoadUnderlyCodeInfo();
+                InitializeConn();
             }
             catch (Exception ex)
             {
