@@ -74,7 +74,7 @@ namespace OBLELIN.OptCodeInfoQuery.Models
             var ptr = Marshal.AllocHGlobal(oInfoLength);
             // Keeps the block's start address, because ptr moves on with each item and FreeHGlobal
             // needs the original address.
-            var oHLPtr = ptr;
+            var startPtr = ptr;
             try
             {
                 Marshal.Copy(ar, 0, ptr, oInfoLength);
@@ -88,7 +88,7 @@ namespace OBLELIN.OptCodeInfoQuery.Models
             }
             finally
             {
-                Marshal.FreeHGlobal(oHLPtr);
+                Marshal.FreeHGlobal(startPtr);
             }
             return list;
         }

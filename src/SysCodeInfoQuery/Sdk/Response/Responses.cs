@@ -56,9 +56,6 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Response
                 byte[] newAr = FilterMsgHeader(ar);
 
 
-                var optLength = Marshal.SizeOf(typeof(OptData));
-
-
                 //bizHeader 需要单独解析下。
                 BizRspHeader bizHeader = StructUtil.BytesToStruct<BizRspHeader>(newAr);
 
@@ -162,9 +159,6 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Response
                 byte[] newAr = FilterMsgHeader(ar);
 
 
-                var optLength = Marshal.SizeOf(typeof(OptData));
-
-
                 //bizHeader 需要单独解析下。
                 BizRspHeader bizHeader = StructUtil.BytesToStruct<BizRspHeader>(newAr);
 
@@ -248,9 +242,6 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Response
             {
                 //过滤掉 数据头字符
                 byte[] newAr = FilterMsgHeader(ar);
-
-
-                var optLength = Marshal.SizeOf(typeof(OptData));
 
 
                 //bizHeader 需要单独解析下。
