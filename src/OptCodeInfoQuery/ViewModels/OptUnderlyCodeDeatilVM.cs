@@ -15,7 +15,6 @@ using HSUF.Wpf.Core;
 using HSUF.TCP.Core.Business.Model;
 using OBLELIN.SysCodeInfoQuery.Sdk.Response;
 using OBLELIN.Domain.Models;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.OptCodeInfoQuery.ViewModels
 {
@@ -147,7 +146,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ICommand LoadedCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 // The getter builds a new command on every read, so the binding holds whichever
@@ -216,7 +214,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ICommand BtnOkCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return new RelayCommand((Action)delegate ()

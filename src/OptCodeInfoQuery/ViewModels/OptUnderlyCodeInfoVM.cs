@@ -4,7 +4,6 @@ using HSUF.Framework.Core.Plugin;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
 using OBLELIN.Domain.Models;
@@ -23,7 +22,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
     /// </summary>
     public class OptUnderlyCodeInfoVM : UfcViewModel
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public OptUnderlyCodeInfoVM()
         {
             // Page size for every request, sent as uRequestNumber and compared in
@@ -70,9 +68,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public string SearchKey
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue<string>(() => SearchKey); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => SearchKey, value); }
         }
 
@@ -82,9 +78,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ObservableCollection<TreeModel> TreeDataCode
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue<ObservableCollection<TreeModel>>(() => TreeDataCode); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => TreeDataCode, value); }
         }
 
@@ -93,9 +87,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public string Exch
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue<string>(() => Exch); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => Exch, value); }
         }
 
@@ -105,9 +97,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public int CurrIndex
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue<int>(() => CurrIndex); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => CurrIndex, value);  }
         }
 
@@ -116,9 +106,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ObservableCollection<F27118_Info> F27118_InfoAll
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue<ObservableCollection<F27118_Info>>(() => F27118_InfoAll); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => F27118_InfoAll, value); }
         }
 
@@ -127,9 +115,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ObservableCollection<F27118_Info> F27118_InfoShow
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue<ObservableCollection<F27118_Info>>(() => F27118_InfoShow); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 SetValue(() => F27118_InfoShow, value);
@@ -141,9 +127,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public F27118_Info F27118_SelectedItem
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue<F27118_Info>(() => F27118_SelectedItem); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             { SetValue(() => F27118_SelectedItem, value); }
         }
@@ -156,7 +140,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         {
             // A new command is created on each get; it has no state, so each binding gets an
             // equivalent one.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return new RelayCommand(DetailBtnClick); }
         }
 
@@ -166,7 +149,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ICommand btnAddUnderlyCodeCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return new RelayCommand(AddUnderlyCodeClick); }
         }
 
@@ -176,9 +158,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public int TotalCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetValue<int>(() => TotalCount); }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetValue(() => TotalCount, value); }
         }
 
@@ -187,7 +167,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ICommand PluginLoadedCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return new RelayCommand(LoadedCommandAction); }
         }
 
@@ -199,7 +178,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// <summary>
         /// 加载时事件
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void LoadedCommandAction()
         {
             // Runs before the try, so an error here is not caught or logged by the handler below.
@@ -222,7 +200,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// <summary>
         /// 添加按钮事件
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnAddUnderlyCodeAction()
         {
 
@@ -231,7 +208,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// <summary>
         /// 初始化页面 下拉查询框
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitComboBox()
         {
             Exch = "1";
@@ -241,7 +217,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// <summary>
         /// 初始化连接
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeConn()
         {
             // Reset before the request so an error leaves no count or positions from an earlier
@@ -298,7 +273,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadUnderlyCodeInfo()
         {
             // Cleared before the request, so a failed response leaves the grid empty rather than
@@ -373,7 +347,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ICommand BtnAddClickCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return new RelayCommand(btnAddUnderlyCodeAction); }
         }
 
@@ -381,7 +354,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// <summary>
         /// 本地查询
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SearchBtnClickCommandAction()
         {
             try
@@ -397,7 +369,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private ObservableCollection<F27118_Info> GetAllAccountList(ObservableCollection<F27118_Info> temF27118List)
         {
             // An empty or null key shows the full loaded page again without a server request.
@@ -411,7 +382,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private ObservableCollection<F27118_Info> LoadOptaccaquery()
         {
             ObservableCollection<F27118_Info> temF27118List = new ObservableCollection<F27118_Info>();
@@ -475,7 +445,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// <summary>
         /// 查看详情
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DetailBtnClick()
         {
             // Nothing opens without a selection. The copy means edits in the detail window do not
@@ -501,7 +470,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// <summary>
         /// 添加标的代码事件
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddUnderlyCodeClick()
         {
             // A null item opens the detail window empty, for a new entry.
@@ -513,14 +481,12 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ICommand MoreCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return new RelayCommand(MoreCommandAction); }
         }
 
         /// <summary>
         /// 点击更多加载数据
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MoreCommandAction()
         {
             // More loads the next page only when the last count equals a full page or the response
@@ -553,7 +519,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// </summary>
         public ICommand ItemSelectedCommand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return new RelayCommand<TreeModel>(ItemSelectedCommandAction); }
         }
 
@@ -561,7 +526,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// 选中员事件
         /// </summary>
         /// <param name="c"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ItemSelectedCommandAction(TreeModel c)
         {
             // A null selection arrives when the tree selection is cleared and must not trigger a
@@ -595,7 +559,6 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         {
             // Reloads using the current CurrIndex, so the pager must set CurrIndex before this
             // runs.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return new RelayCommand(LoadUnderlyCodeInfo); }
         }
     }

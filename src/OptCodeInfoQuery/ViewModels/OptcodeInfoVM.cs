@@ -33,7 +33,6 @@ private ushort _requestNumber;
        /// </summary>
        private List<Total_Info> TotalInfoList { get; set; }
 
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public OptcodeInfoVM()
         {
             // Page size for every request: each count, page or search query asks for at most 50
@@ -69,9 +68,7 @@ public OptcodeInfoVM()
         /// </summary>
         public ObservableCollection<TreeModel> TreeDataOFCode
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return GetValue(() => TreeDataOFCode); }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { SetValue(() => TreeDataOFCode, value); }
         }
 
@@ -80,9 +77,7 @@ public OptcodeInfoVM()
         /// </summary>
         public TreeModel SelectTree
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return GetValue(() => SelectTree); }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { SetValue(() => SelectTree, value); }
         }
 
@@ -91,9 +86,7 @@ public OptcodeInfoVM()
         /// </summary>
         public int CurrIndex
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return GetValue(() => CurrIndex); }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { SetValue(() => CurrIndex, value); }
         }
 /// <summary>
@@ -101,9 +94,7 @@ public OptcodeInfoVM()
 /// </summary>
 public NameValue CoreStatus
 {
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 get { return GetValue(() => CoreStatus); }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 set { SetValue(() => CoreStatus, value); }
 }
         /// <summary>
@@ -111,9 +102,7 @@ set { SetValue(() => CoreStatus, value); }
         /// </summary>
         public int TotalEntrustCount
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return GetValue(() => TotalEntrustCount); }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { SetValue(() => TotalEntrustCount, value); }
         }
 
@@ -122,9 +111,7 @@ set { SetValue(() => CoreStatus, value); }
 /// </summary>
 public ObservableCollection<NameValue> CoreStatusList
 {
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 get { return GetValue(() => CoreStatusList); }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 set { SetValue(() => CoreStatusList, value); }
 }
 
@@ -133,9 +120,7 @@ set { SetValue(() => CoreStatusList, value); }
 /// </summary>
 public string SearchKey
 {
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 get { return GetValue(() => SearchKey); }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 set { SetValue(() => SearchKey, value); }
 }
 /// <summary>
@@ -143,9 +128,7 @@ set { SetValue(() => SearchKey, value); }
 /// </summary>
 public ObservableCollection<F27102_Info> F27102_InfoAll
 {
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 get { return GetValue(() => F27102_InfoAll); }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 set { SetValue(() => F27102_InfoAll, value); }
 }
         /// <summary>
@@ -153,9 +136,7 @@ set { SetValue(() => F27102_InfoAll, value); }
         /// </summary>
         public ObservableCollection<F27102_Info> F27102_InfoShow
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return GetValue(() => F27102_InfoShow); }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { SetValue(() => F27102_InfoShow, value); }
         }
 
@@ -164,9 +145,7 @@ set { SetValue(() => F27102_InfoAll, value); }
 /// </summary>
 public F27102_Info F27102_SelectedItem
 {
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 get { return GetValue(() => F27102_SelectedItem); }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 set { SetValue(() => F27102_SelectedItem, value); }
 }
 
@@ -175,9 +154,7 @@ set { SetValue(() => F27102_SelectedItem, value); }
         /// </summary>
         public string Exch
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return GetValue(() => Exch); }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { SetValue(() => Exch, value); }
         }
 
@@ -195,7 +172,6 @@ set { SetValue(() => F27102_SelectedItem, value); }
 /// </summary>
 public ICommand MoreCommand
 {
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 get { return new RelayCommand(PageQueryAction); }
 }
         /// <summary>
@@ -217,7 +193,6 @@ get { return new RelayCommand(SearchAction); }
 /// </summary>
 public ICommand ItemSelectedCommand
 {
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 get { return new RelayCommand<TreeModel>(ItemSelectedAction); }
 }
 /// <summary>
@@ -225,7 +200,6 @@ get { return new RelayCommand<TreeModel>(ItemSelectedAction); }
 /// </summary>
 public ICommand btnDeleteCommand
 {
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 get { return new RelayCommand(DeleteAction); }
 }
 /// <summary>
@@ -240,7 +214,6 @@ get { return new RelayCommand(PageQueryAction); }
 /// </summary>
 public ICommand btnAddCommand
 {
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 get { return new RelayCommand(AddAction); }
 }
         #endregion
@@ -373,7 +346,6 @@ CoreStatusList = new ObservableCollection<NameValue>()
             CoreStatus = CoreStatusList.FirstOrDefault();
 }
 
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void PageQueryAction() {
 try {
 QueryCodeInfo();
@@ -384,14 +356,12 @@ catch (Exception e) {
 HsMessageBox.Show(CurrentWindow, "获取期权代码信息失败，请查看记录的错误日志排查问题！" + e.Message);
         }
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void DetailAction() {
 // Without a selected row, nothing opens.
 if (F27102_SelectedItem != null) {
                 CreateWindow<OptcodeDetailWnd>(F27102_SelectedItem);
             }
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void SearchAction() {
 try {
                 QueryTotalCount();
@@ -401,14 +371,12 @@ UcfContext.LogError(e.Message + Environment.NewLine + e.StackTrace + Environment
                 HsMessageBox.Show( "发送异常，请确认后台功能是否正常！" + e.Message);
             }
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private ObservableCollection<F27102_Info> FilterBySearchKey(ObservableCollection<F27102_Info> o) {
 // With a non-empty key, the passed collection is ignored and a fresh request fetches the first
 // page for that key. An empty or null key returns the input unchanged.
 if (!String.IsNullOrEmpty(SearchKey)) return  QueryBySearchKey();
 return o;
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private ObservableCollection<F27102_Info> QueryBySearchKey() {
 ObservableCollection<F27102_Info> temF27102List = new ObservableCollection<F27102_Info>();
 var header = new TcpMsgHeader()
@@ -515,7 +483,6 @@ if (!wr.Result.IsError)
 });
 return temF27102List;
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void DeleteAction() {
 // Only an explicit No cancels. Any other result deletes the selected contract (27119 with
 // ActionIn 2; without a selected row nothing is sent) and reloads the whole screen through
@@ -539,11 +506,9 @@ HsMessageBox.Show(CurrentWindow, "删除期权代码失败，请查看记录的�
 }
 PluginLoadedAction();
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void AddAction() {
 CreateWindow<OptcodeDetailWnd>();
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void ItemSelectedAction(TreeModel o) {
 // A null selection can occur while the tree is being rebuilt; ignoring it keeps the current
 // exchange and results.
@@ -563,7 +528,6 @@ UcfContext.LogError(e.Message + Environment.NewLine + e.StackTrace + Environment
                 HsMessageBox.Show(CurrentWindow, "获取期权代码信息失败，请查看记录的错误日志排查问题！" + e.Message);
             }
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void OnTotalCountResponse(ITcpWorkResult<F27102_ResponseCount> o) {
 if (o.Result.IsError)
             {
@@ -593,7 +557,6 @@ QueryCodeInfo();
 
             }
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private void OnCodeInfoResponse(ITcpWorkResult<F27102_Response> o) {
 if (!o.Result.IsError)
             {

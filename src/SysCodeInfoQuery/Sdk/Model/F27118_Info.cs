@@ -1,5 +1,4 @@
 using HSUCF.WPF.Core;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
 {
@@ -27,13 +26,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
 
         public string ExchangeType
         {
-            // NoInlining stops the JIT from inlining this accessor, so it stays a separate call.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.exchangeType;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // The setter has no equality check, so assigning the same value still raises
@@ -47,12 +43,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
 
         public string StockCode
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.stockCode;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.stockCode = value;
@@ -62,12 +56,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
 
         public string StockType
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.stockType;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.stockType = value;
@@ -77,12 +69,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
 
         public char UnderlyStatus
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.underlyStatus;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.underlyStatus = value;
@@ -95,12 +85,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
         /// </summary>
         public int AmountPerHand
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.amountPerHand;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.amountPerHand = value;
@@ -110,12 +98,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
 
         public int OrderNo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.orderNo;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.orderNo = value;
@@ -128,12 +114,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
         /// </summary>
         public double LastPrice
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.lastPrice;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.lastPrice = value;
@@ -143,12 +127,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
 
         public double ParValue
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.parValue;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.parValue = value;

@@ -1,5 +1,4 @@
 using HSUCF.WPF.Core;
-using System.Runtime.CompilerServices;
 
 namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
 {
@@ -16,12 +15,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
         /// </summary>
         public long QueryPosition
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.queryPosition;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // No PropertyChanged is raised here, so a bound view keeps the value it read at
@@ -32,12 +29,10 @@ namespace OBLELIN.SysCodeInfoQuery.Sdk.Model
 
         public int SummCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.summCount;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.summCount = value;
