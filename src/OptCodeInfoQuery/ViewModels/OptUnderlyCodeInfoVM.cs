@@ -62,7 +62,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         /// <summary>
         /// Row count of the last loaded page, compared against ReqCount in MoreCommandAction.
         /// </summary>
-        private ushort word_num_tmp;
+        private ushort lastPageCount;
         /// <summary>
         /// 代码查询
         /// </summary>
@@ -332,7 +332,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
                     // the displayed list until a search replaces F27118_InfoShow with its own
                     // collection.
                     F27118_InfoShow = F27118_InfoAll;
-                    word_num_tmp = F27118_Response.ResponseCount;
+                    lastPageCount = F27118_Response.ResponseCount;
                 }
                 else
                 {
@@ -360,7 +360,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
             {
                 // Replaces the displayed collection; with a key it is a fresh list, so
                 // F27118_InfoAll still holds the last loaded page.
-                F27118_InfoShow = GetAllAccountList(F27118_InfoAll);
+                F27118_InfoShow = FilterBySearchKey(F27118_InfoAll);
             }
             catch (Exception ex)
             {
@@ -369,12 +369,12 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
             }
         }
 
-        private ObservableCollection<F27118_Info> GetAllAccountList(ObservableCollection<F27118_Info> temF27118List)
+        private ObservableCollection<F27118_Info> FilterBySearchKey(ObservableCollection<F27118_Info> temF27118List)
         {
             // An empty or null key shows the full loaded page again without a server request.
             if (!string.IsNullOrEmpty(SearchKey))
             {
-                return LoadOptaccaquery();
+                return QueryBySearchKey();
             }
             else
             {
@@ -382,7 +382,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
             }
         }
 
-        private ObservableCollection<F27118_Info> LoadOptaccaquery()
+        private ObservableCollection<F27118_Info> QueryBySearchKey()
         {
             ObservableCollection<F27118_Info> temF27118List = new ObservableCollection<F27118_Info>();
             TcpMsgHeader header = new TcpMsgHeader()
@@ -491,7 +491,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         {
             // More loads the next page only when the last count equals a full page or the response
             // flag is -128; otherwise nothing happens.
-            if (word_num_tmp == ReqCount || F27118_Response.uFlags == -128)
+            if (lastPageCount == ReqCount || F27118_Response.uFlags == -128)
             {
                 // Cleared so the next page is not read as a search result.
                 SearchKey = "";
