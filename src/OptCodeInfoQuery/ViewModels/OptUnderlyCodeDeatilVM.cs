@@ -150,7 +150,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
             {
                 // The getter builds a new command on every read, so the binding holds whichever
                 // instance it read first.
-                return new RelayCommand((Action)delegate ()
+                return new RelayCommand(delegate ()
                 {
                     // InitData must run before the mode branch, because edit mode looks up its
                     // selections in the lists built here.
@@ -216,7 +216,7 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
         {
             get
             {
-                return new RelayCommand((Action)delegate ()
+                return new RelayCommand(delegate ()
                 {
                     // Zero units, a blank code, or a price or par value below 0.000001 are
                     // rejected before any request is sent. The threshold also rejects zero and
@@ -230,13 +230,13 @@ namespace OBLELIN.OptCodeInfoQuery.ViewModels
                     {
                         // Function 27120 is the add/modify request. It reuses the session token
                         // from TcpToken.Head, so a session must already exist.
-                        TcpMsgHeader ftch = new TcpMsgHeader { uFuncNo = 27120, uMsgType = 2, uToken = TcpToken.Head.uToken };
+                        TcpMsgHeader header = new TcpMsgHeader { uFuncNo = 27120, uMsgType = 2, uToken = TcpToken.Head.uToken };
 
                         // The callback below handles the server reply. Exceptions thrown while
                         // building or sending the request land in the catch block.
                         _Context.CmdManger.ModUnderlyInfoCommand.ExecuteSync(new F27120_Request
                         {
-                            header = ftch,//消息头
+                            header = header,//消息头
 
                             ExchangeType = UnderlyExchange.Value,//交易市场
                             StockCode = UnderlyStockCode,//标的证券代码

@@ -404,8 +404,8 @@ var header = new TcpMsgHeader()
 {
 if (!wr.Result.IsError)
             {
-                foreach (var info in wr.Result.InfoList)
-                {  var dt = info;
+                foreach (var dt in wr.Result.InfoList)
+                {
                     var item = new F27102_Info()
                         {
                             OptionCodeStr = dt.OptionCodeStr,
@@ -561,9 +561,8 @@ private void OnCodeInfoResponse(ITcpWorkResult<F27102_Response> o) {
 if (!o.Result.IsError)
             {
 
-                foreach (var info in o.Result.InfoList)
+                foreach (var dt in o.Result.InfoList)
                 {
-var dt = info;
                     var item = new F27102_Info()
                         {
                             OptionCodeStr = dt.OptionCodeStr,
